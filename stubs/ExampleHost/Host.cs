@@ -1,0 +1,173 @@
+// Example host: does the game server's part for the plugins. It loads the plugin assembly as the
+// game does and turns typed lines into player and world actions; what players get is printed.
+using System.Reflection;
+using System.Text.Json;
+using Life;
+using Life.BizSystem;
+using Life.Network;
+using Life.UI;
+using UnityEngine;
+
+namespace ExampleHost
+{
+    public class Host
+    {
+        class HostApi : IGameAPI { }
+
+        public const string Help = @"lines (p: a player's number, v: a vehicle's number):
+  join <first> <last>              a player joins
+  money <p> <amount>               set the money on hand
+  bank <p> <amount>                set the bank balance
+  biz <id> [activity ...]          create a business (activities: TAXI, LawEnforcement)
+  setbiz <p> <id>                  make the player a member of a business (0: none)
+  activity <p> <activity>          set the activity on duty (None, LawEnforcement, TAXI)
+  move <p> <x> <y> <z>             move a player
+  say <p> <text>                   chat; /name args runs a command
+  commands                         list the registered commands
+  key <p> <key>                    press a key (W, F11)
+  tab <p> <n>                      highlight tab line n of the open panel
+  line <p> <n>                     activate tab line n of the open panel
+  button <p> <n>                   press button n of the open panel
+  type <p> <text>                  type into the open input panel
+  show <p>                         show a player's state
+  wait <seconds>                   let time pass
+  quit";
+
+        public readonly LifeServer Server = new LifeServer();
+        public readonly List<Plugin> Plugins = new List<Plugin>();
+        private uint nextNetId = 1;
+
+        public Host(TextWriter output)
+        {
+            Server.Out = output;
+            Nova.server = Server;
+            Nova.biz = new BizManager();
+            Nova.serverInfo.serverListName = "Serveur d'exemple";
+            Nova.serverInfo.serverName = "Exemple RP";
+        }
+
+        /// <summary>
+        /// Creates every Plugin subclass of the assembly, public or not, then starts each one.
+        /// </summary>
+        public void Load(string assemblyPath, string pluginsPath)
+        {
+            Nova.server = Server;
+            Assembly assembly = Assembly.LoadFrom(assemblyPath);
+            foreach (Type type in assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Plugin)) && !t.IsAbstract).OrderBy(t => t.FullName))
+            {
+                Guard(() =>
+                {
+                    Plugin plugin = (Plugin)Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { new HostApi() }, null);
+                    plugin.pluginsPath = pluginsPath;
+                    Plugins.Add(plugin);
+                    Server.Print("plugin loaded: " + type.FullName);
+                    plugin.OnPluginInit();
+                });
+            }
+        }
+
+        /// <summary>
+        /// Runs one typed line. Any exception, the plugins' included, is printed and the host goes on.
+        /// </summary>
+        public void Run(string line)
+        {
+            Nova.server = Server;
+            string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length > 0) Guard(() => Do(w));
+        }
+
+        private void Guard(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception e)
+            {
+                if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+                Server.Print("exception: " + e.GetType().Name + ": " + e.Message);
+            }
+        }
+
+        private void Do(string[] w)
+        {
+            Player p = new[] { "help", "join", "biz", "commands", "wait" }.Contains(w[0]) ? null : FindPlayer(w[1]);
+            switch (w[0])
+            {
+                case "help": Server.Print(Help); break;
+                case "join": Join(w[1], w[2]); break;
+                case "money": p.character.Money = double.Parse(w[2]); break;
+                case "bank": p.character.Bank = double.Parse(w[2]); break;
+                case "biz":
+                    Nova.biz.bizs[int.Parse(w[1])] = new Biz { Id = int.Parse(w[1]), activities = w.Skip(2).Select(Enum.Parse<Activity.Type>).ToList() };
+                    break;
+                case "setbiz": p.character.BizId = int.Parse(w[2]); break;
+                case "activity": p.activity = Enum.Parse<Activity.Type>(w[2]); break;
+                case "move": Move(p, new Vector3(F(w[2]), F(w[3]), F(w[4]))); break;
+                case "say": Say(p, w.Skip(2).ToArray()); break;
+                case "commands":
+                    foreach (SChatCommand command in Server.commands) Server.Print("command: " + command.fullCommandName + " - " + command.description);
+                    break;
+                case "key":
+                    KeyCode key = Enum.Parse<KeyCode>(w[2]);
+                    foreach (Plugin plugin in Plugins) Guard(() => plugin.OnPlayerInput(p, key, false));
+                    break;
+                case "tab":
+                    p.panel.selectedTab = int.Parse(w[2]) - 1;
+                    Server.Print("[" + p.GetFullName() + "] highlighted: " + p.panel.tabLines[p.panel.selectedTab].text);
+                    break;
+                case "line": p.panel.tabLines[int.Parse(w[2]) - 1].action(p.panel); break;
+                case "button": p.panel.buttons[int.Parse(w[2]) - 1].action(p.panel); break;
+                case "type": p.panel.inputText = string.Join(" ", w.Skip(2)); break;
+                case "show": Show(p); break;
+                case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture))); break;
+                default: Server.Print("unknown line; type help"); break;
+            }
+        }
+
+        private static float F(string number)
+        {
+            return float.Parse(number, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private Player FindPlayer(string number)
+        {
+            return Server.Players.FirstOrDefault(p => p.netId.ToString() == number) ?? throw new ArgumentException("no player " + number);
+        }
+
+        private void Join(string first, string last)
+        {
+            Player player = new Player { server = Server, netId = nextNetId++ };
+            player.character.Firstname = first;
+            player.character.Lastname = last;
+            player.account.username = (first + "." + last).ToLowerInvariant();
+            Server.Players.Add(player);
+            Server.Print("player " + player.netId + " joined: " + player.GetFullName());
+        }
+
+        private void Move(Player player, Vector3 to)
+        {
+            player.character.LastPosX = to.x;
+            player.character.LastPosY = to.y;
+            player.character.LastPosZ = to.z;
+            Server.Print("[" + player.GetFullName() + "] at " + to);
+        }
+
+        private void Say(Player player, string[] words)
+        {
+            SChatCommand command = words.Length > 0 ? Server.commands.FirstOrDefault(c => c.fullCommandName == words[0]) : null;
+            if (command != null) command.action(player, words.Skip(1).ToArray());
+            else if (words.Length > 0 && words[0].StartsWith('/')) Server.Print("unknown command " + words[0]);
+            else Server.Print("[" + player.GetFullName() + "] says: " + string.Join(" ", words));
+        }
+
+        private void Show(Player player)
+        {
+            JsonSerializerOptions fields = new JsonSerializerOptions { IncludeFields = true };
+            Server.Print("player " + player.netId + ": activity " + player.activity + ", panel " + (player.panel?.title ?? "none"));
+            Server.Print("  character " + JsonSerializer.Serialize(player.character, fields));
+            Server.Print("  account " + JsonSerializer.Serialize(player.account, fields));
+            if (player.biz != null) Server.Print("  business " + player.biz.Id + ": bank " + player.biz.Bank + ", saved bank " + player.biz.savedBank);
+        }
+    }
+}

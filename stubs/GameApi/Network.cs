@@ -1,0 +1,172 @@
+// Stand-in of the game server's API (namespaces Life.Network and Life.DB), written from what the
+// plugins call: the server with its players and events, a player and his stored records.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Life.BizSystem;
+using Life.DB;
+using Life.UI;
+using UnityEngine;
+
+namespace Life.Network
+{
+    /// <summary>
+    /// The server: its players, its chat commands and the events that plugins subscribe to. What
+    /// players get is written to Out.
+    /// </summary>
+    public class LifeServer
+    {
+        public List<Player> Players = new List<Player>();
+        public List<SChatCommand> commands = new List<SChatCommand>();
+        public TextWriter Out = Console.Out;
+
+        public Action<Player, double, string> OnPlayerMoneyEvent;
+
+        public void CreateInter(string title, string text, Vector3 position, int serviceId, Player player)
+        {
+            Print("alert to service " + serviceId + ": " + title + " - " + text + " at " + position + " (" + player.GetFullName() + ")");
+        }
+
+        public void Print(string line)
+        {
+            lock (Out)
+            {
+                Out.WriteLine(line);
+                Out.Flush();
+            }
+        }
+    }
+
+    public class NotificationManager
+    {
+        public enum Type { Info, Warning }
+    }
+
+    /// <summary>
+    /// A connected player with his character and account.
+    /// </summary>
+    public class Player
+    {
+        /// <summary>
+        /// The distance within which GetClosestPlayer finds another player.
+        /// </summary>
+        public const float ClosestPlayerRange = 5f;
+
+        public LifeServer server;
+        public uint netId;
+        public Characters character = new Characters();
+        public Account account = new Account();
+        public Activity.Type activity;
+        public UIPanel panel;
+
+        public Biz biz
+        {
+            get
+            {
+                Biz found;
+                return Nova.biz.bizs.TryGetValue(character.BizId, out found) ? found : null;
+            }
+        }
+
+        public Vector3 position
+        {
+            get { return new Vector3(character.LastPosX, character.LastPosY, character.LastPosZ); }
+        }
+
+        public bool HasBiz()
+        {
+            return biz != null;
+        }
+
+        public string GetFullName()
+        {
+            return character.Firstname + " " + character.Lastname;
+        }
+
+        public Activity.Type GetActivity()
+        {
+            return activity;
+        }
+
+        /// <summary>
+        /// The nearest other player within ClosestPlayerRange, or null.
+        /// </summary>
+        public Player GetClosestPlayer(bool value)
+        {
+            Player closest = null;
+            float best = ClosestPlayerRange;
+            foreach (Player other in server.Players)
+            {
+                float distance = Vector3.Distance(position, other.position);
+                if (other != this && distance <= best)
+                {
+                    closest = other;
+                    best = distance;
+                }
+            }
+            return closest;
+        }
+
+        public void SendText(string text)
+        {
+            server.Print("[" + GetFullName() + "] text: " + text);
+        }
+
+        public void Notify(string title, string text, NotificationManager.Type type = NotificationManager.Type.Info, float duration = 3f)
+        {
+            server.Print("[" + GetFullName() + "] notification (" + type + "): " + title + " - " + text);
+        }
+
+        /// <summary>
+        /// Shows the panel in place of the one open.
+        /// </summary>
+        public void ShowPanelUI(UIPanel shown)
+        {
+            panel = shown;
+            server.Print("[" + GetFullName() + "] panel:" + Environment.NewLine + shown);
+        }
+
+        public void ClosePanel(UIPanel closed)
+        {
+            if (panel == closed)
+            {
+                panel = null;
+                server.Print("[" + GetFullName() + "] panel closed: " + closed.title);
+            }
+        }
+
+        public void AddMoney(double amount, string reason)
+        {
+            character.Money += amount;
+            if (server.OnPlayerMoneyEvent != null) server.OnPlayerMoneyEvent(this, amount, reason);
+        }
+
+        public void AddBankMoney(double amount)
+        {
+            character.Bank += amount;
+        }
+    }
+}
+
+namespace Life.DB
+{
+    /// <summary>
+    /// A player's character record.
+    /// </summary>
+    public class Characters
+    {
+        public string Firstname;
+        public string Lastname;
+        public double Money;
+        public double Bank;
+        public int BizId;
+        public float LastPosX;
+        public float LastPosY;
+        public float LastPosZ;
+    }
+
+    public class Account
+    {
+        public string username;
+    }
+}
