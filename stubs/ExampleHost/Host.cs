@@ -6,6 +6,8 @@ using Life;
 using Life.BizSystem;
 using Life.Network;
 using Life.UI;
+using Life.VehicleSystem;
+using Mirror;
 using UnityEngine;
 
 namespace ExampleHost
@@ -21,7 +23,12 @@ namespace ExampleHost
   biz <id> [activity ...]          create a business (activities: TAXI, LawEnforcement)
   setbiz <p> <id>                  make the player a member of a business (0: none)
   activity <p> <activity>          set the activity on duty (None, LawEnforcement, TAXI)
-  move <p> <x> <y> <z>             move a player
+  admin <p> <level> [pin]          set the admin level (0: not admin) and PIN
+  state <p> <health> <hunger> <thirst> <sick>  set the survival state (sick: true, false)
+  move <p> <x> <y> <z>             move a player (and the vehicle he sits in)
+  vehicle <x> <y> <z> [yaw] [dbId] [plate]  spawn a vehicle (fuel 50, health 50)
+  seat <p> <v>                     seat the player in a vehicle (0: on foot)
+  vehicles                         list the vehicles
   say <p> <text>                   chat; /name args runs a command
   commands                         list the registered commands
   key <p> <key>                    press a key (W, F11)
@@ -42,6 +49,7 @@ namespace ExampleHost
             Server.Out = output;
             Nova.server = Server;
             Nova.biz = new BizManager();
+            NetworkServer.spawned.Clear();
             Nova.serverInfo.serverListName = "Serveur d'exemple";
             Nova.serverInfo.serverName = "Exemple RP";
         }
@@ -91,7 +99,7 @@ namespace ExampleHost
 
         private void Do(string[] w)
         {
-            Player p = new[] { "help", "join", "biz", "commands", "wait" }.Contains(w[0]) ? null : FindPlayer(w[1]);
+            Player p = new[] { "help", "join", "biz", "commands", "wait", "vehicle", "vehicles" }.Contains(w[0]) ? null : FindPlayer(w[1]);
             switch (w[0])
             {
                 case "help": Server.Print(Help); break;
@@ -103,7 +111,30 @@ namespace ExampleHost
                     break;
                 case "setbiz": p.character.BizId = int.Parse(w[2]); break;
                 case "activity": p.activity = Enum.Parse<Activity.Type>(w[2]); break;
+                case "admin":
+                    p.account.adminLevel = int.Parse(w[2]);
+                    if (w.Length > 3) p.account.adminPin = w[3];
+                    break;
+                case "state":
+                    p.Health = F(w[2]);
+                    p.Hunger = F(w[3]);
+                    p.Thirst = F(w[4]);
+                    p.isSick = bool.Parse(w[5]);
+                    break;
                 case "move": Move(p, new Vector3(F(w[2]), F(w[3]), F(w[4]))); break;
+                case "vehicle": SpawnVehicle(w); break;
+                case "seat":
+                    p.vehicleId = uint.Parse(w[2]);
+                    if (p.vehicleId > 0) Move(p, NetworkServer.spawned[p.vehicleId].transform.position);
+                    break;
+                case "vehicles":
+                    foreach (NetworkIdentity spawned in NetworkServer.spawned.Values)
+                    {
+                        Vehicle vehicle = spawned.GetComponent<Vehicle>();
+                        Server.Print("vehicle " + spawned.netId + " " + vehicle.plate + " (db " + vehicle.vehicleDbId + "): at " + spawned.transform.position
+                            + ", forward " + spawned.transform.forward + ", fuel " + vehicle.fuel + ", health " + vehicle.health);
+                    }
+                    break;
                 case "say": Say(p, w.Skip(2).ToArray()); break;
                 case "commands":
                     foreach (SChatCommand command in Server.commands) Server.Print("command: " + command.fullCommandName + " - " + command.description);
@@ -141,6 +172,7 @@ namespace ExampleHost
             player.character.Firstname = first;
             player.character.Lastname = last;
             player.account.username = (first + "." + last).ToLowerInvariant();
+            player.steamId = 76561198000000000UL + player.netId;
             Server.Players.Add(player);
             Server.Print("player " + player.netId + " joined: " + player.GetFullName());
         }
@@ -150,7 +182,19 @@ namespace ExampleHost
             player.character.LastPosX = to.x;
             player.character.LastPosY = to.y;
             player.character.LastPosZ = to.z;
+            if (player.vehicleId > 0) NetworkServer.spawned[player.vehicleId].transform.position = to;
             Server.Print("[" + player.GetFullName() + "] at " + to);
+        }
+
+        private void SpawnVehicle(string[] w)
+        {
+            NetworkIdentity spawned = new NetworkIdentity { netId = nextNetId++ };
+            spawned.transform.position = new Vector3(F(w[1]), F(w[2]), F(w[3]));
+            spawned.transform.rotation = Quaternion.Euler(new Vector3(0, w.Length > 4 ? F(w[4]) : 0, 0));
+            Vehicle vehicle = new Vehicle { vehicleDbId = w.Length > 5 ? int.Parse(w[5]) : 0, plate = w.Length > 6 ? w[6] : "AA-" + spawned.netId, fuel = 50, health = 50 };
+            spawned.components.Add(vehicle);
+            NetworkServer.spawned[spawned.netId] = spawned;
+            Server.Print("vehicle " + spawned.netId + " spawned: " + vehicle.plate);
         }
 
         private void Say(Player player, string[] words)
@@ -164,9 +208,12 @@ namespace ExampleHost
         private void Show(Player player)
         {
             JsonSerializerOptions fields = new JsonSerializerOptions { IncludeFields = true };
-            Server.Print("player " + player.netId + ": activity " + player.activity + ", panel " + (player.panel?.title ?? "none"));
+            Server.Print("player " + player.netId + ": activity " + player.activity + ", panel " + (player.panel?.title ?? "none") + ", vehicle " + player.vehicleId
+                + ", health " + player.Health + ", hunger " + player.Hunger + ", thirst " + player.Thirst + ", sick " + player.isSick);
             Server.Print("  character " + JsonSerializer.Serialize(player.character, fields));
             Server.Print("  account " + JsonSerializer.Serialize(player.account, fields));
+            if (player.savedCharacter != null)
+                Server.Print("  saved " + JsonSerializer.Serialize(player.savedCharacter, fields) + " " + JsonSerializer.Serialize(player.savedAccount, fields));
             if (player.biz != null) Server.Print("  business " + player.biz.Id + ": bank " + player.biz.Bank + ", saved bank " + player.biz.savedBank);
         }
     }

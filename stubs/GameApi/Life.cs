@@ -36,6 +36,25 @@ namespace Life
         public static LifeServer server;
         public static ServerInfo serverInfo = new ServerInfo();
         public static BizManager biz = new BizManager();
+
+        public static class VehicleStorage
+        {
+            /// <summary>
+            /// Takes the vehicle with this database id out of the world; whoever sat in it is on foot.
+            /// </summary>
+            public static void StowVehicle(int vehicleDbId)
+            {
+                foreach (Mirror.NetworkIdentity spawned in new List<Mirror.NetworkIdentity>(Mirror.NetworkServer.spawned.Values))
+                {
+                    Life.VehicleSystem.Vehicle vehicle = spawned.GetComponent<Life.VehicleSystem.Vehicle>();
+                    if (vehicle == null || vehicle.vehicleDbId != vehicleDbId) continue;
+                    Mirror.NetworkServer.spawned.Remove(spawned.netId);
+                    foreach (Player player in server.Players)
+                        if (player.vehicleId == spawned.netId) player.vehicleId = 0;
+                    server.Print("vehicle " + vehicle.plate + " stowed");
+                }
+            }
+        }
     }
 
     public class ServerInfo

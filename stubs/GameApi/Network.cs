@@ -6,6 +6,8 @@ using System.IO;
 using Life.BizSystem;
 using Life.DB;
 using Life.UI;
+using Life.VehicleSystem;
+using Mirror;
 using UnityEngine;
 
 namespace Life.Network
@@ -54,10 +56,24 @@ namespace Life.Network
 
         public LifeServer server;
         public uint netId;
+        public ulong steamId;
         public Characters character = new Characters();
         public Account account = new Account();
+        public float Health = 100f;
+        public float Hunger = 100f;
+        public float Thirst = 100f;
+        public bool isSick;
         public Activity.Type activity;
         public UIPanel panel;
+        /// <summary>
+        /// The network id of the vehicle the player sits in, 0 on foot.
+        /// </summary>
+        public uint vehicleId;
+        /// <summary>
+        /// What the last Save stored.
+        /// </summary>
+        public Characters savedCharacter;
+        public Account savedAccount;
 
         public Biz biz
         {
@@ -71,6 +87,11 @@ namespace Life.Network
         public Vector3 position
         {
             get { return new Vector3(character.LastPosX, character.LastPosY, character.LastPosZ); }
+        }
+
+        public bool IsAdmin
+        {
+            get { return account.adminLevel > 0; }
         }
 
         public bool HasBiz()
@@ -105,6 +126,39 @@ namespace Life.Network
                 }
             }
             return closest;
+        }
+
+        /// <summary>
+        /// The nearest spawned vehicle within range, or null.
+        /// </summary>
+        public Vehicle GetClosestVehicle(float range)
+        {
+            Vehicle closest = null;
+            float best = range;
+            foreach (NetworkIdentity spawned in NetworkServer.spawned.Values)
+            {
+                float distance = Vector3.Distance(position, spawned.transform.position);
+                if (spawned.GetComponent<Vehicle>() != null && distance <= best)
+                {
+                    closest = spawned.GetComponent<Vehicle>();
+                    best = distance;
+                }
+            }
+            return closest;
+        }
+
+        public uint GetVehicleId()
+        {
+            return vehicleId;
+        }
+
+        /// <summary>
+        /// Stores the character and the account.
+        /// </summary>
+        public void Save()
+        {
+            savedCharacter = character.Copy();
+            savedAccount = account.Copy();
         }
 
         public void SendText(string text)
@@ -163,10 +217,27 @@ namespace Life.DB
         public float LastPosX;
         public float LastPosY;
         public float LastPosZ;
+        public string PhoneNumber;
+        public int PermisPoints;
+        public bool PermisB;
+        public int Level;
+        public int XP;
+
+        public Characters Copy()
+        {
+            return (Characters)MemberwiseClone();
+        }
     }
 
     public class Account
     {
         public string username;
+        public int adminLevel;
+        public string adminPin;
+
+        public Account Copy()
+        {
+            return (Account)MemberwiseClone();
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace PluginTests
         public Game(string pluginsPath = null)
         {
             Environment.SetEnvironmentVariable("STUB_HTTP_BASE", Receiver.Base);
+            Receiver.Clear();
             PluginsPath = pluginsPath ?? Directory.CreateTempSubdirectory("plugins").FullName;
             Host = new Host(output);
             Host.Load(Path.Combine(AppContext.BaseDirectory, "Plugins.dll"), PluginsPath);
@@ -120,6 +121,11 @@ namespace PluginTests
                     Monitor.Wait(posts, left);
                 }
             }
+        }
+
+        public void Clear()
+        {
+            lock (posts) posts.Clear();
         }
 
         /// <summary>
