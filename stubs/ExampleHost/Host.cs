@@ -18,6 +18,7 @@ namespace ExampleHost
 
         public const string Help = @"lines (p: a player's number, v: a vehicle's number):
   join <first> <last>              a player joins
+  spawn <p>                        the player's character spawns
   money <p> <amount>               set the money on hand
   bank <p> <amount>                set the bank balance
   biz <id> [activity ...]          create a business (activities: TAXI, LawEnforcement)
@@ -36,6 +37,15 @@ namespace ExampleHost
   line <p> <n>                     activate tab line n of the open panel
   button <p> <n>                   press button n of the open panel
   type <p> <text>                  type into the open input panel
+  kill <victim> <culprit>          a player kills another
+  damage <victim> <culprit> <n>    a player hurts another by n
+  death <p>                        a player dies
+  sell <p> <drugType> <amount>     a player sells drugs
+  consume <p>                      a player takes drugs
+  receive <p> <itemId> <qty> <slot>  a player receives an item
+  drop <p> <itemId> <qty> <slot>   a player drops an item
+  pay <p> <amount> <reason>        the server pays a player money
+  terrain <p> <id> <price>         a player buys land
   show <p>                         show a player's state
   wait <seconds>                   let time pass
   quit";
@@ -104,6 +114,10 @@ namespace ExampleHost
             {
                 case "help": Server.Print(Help); break;
                 case "join": Join(w[1], w[2]); break;
+                case "spawn":
+                    foreach (Plugin plugin in Plugins) Guard(() => plugin.OnPlayerSpawnCharacter(p, new NetworkConnection(), p.character));
+                    Server.OnPlayerSpawnCharacterEvent?.Invoke(p);
+                    break;
                 case "money": p.character.Money = double.Parse(w[2]); break;
                 case "bank": p.character.Bank = double.Parse(w[2]); break;
                 case "biz":
@@ -150,6 +164,21 @@ namespace ExampleHost
                 case "line": p.panel.tabLines[int.Parse(w[2]) - 1].action(p.panel); break;
                 case "button": p.panel.buttons[int.Parse(w[2]) - 1].action(p.panel); break;
                 case "type": p.panel.inputText = string.Join(" ", w.Skip(2)); break;
+                case "kill": Server.OnPlayerKillPlayerEvent?.Invoke(p, FindPlayer(w[2])); break;
+                case "damage":
+                    p.Health -= int.Parse(w[3]);
+                    Server.OnPlayerDamagePlayerEvent?.Invoke(p, FindPlayer(w[2]), int.Parse(w[3]));
+                    break;
+                case "death":
+                    p.Health = 0;
+                    foreach (Plugin plugin in Plugins) Guard(() => plugin.OnPlayerDeath(p));
+                    break;
+                case "sell": Server.OnPlayerSellDrugsEvent?.Invoke(p, int.Parse(w[2]), int.Parse(w[3])); break;
+                case "consume": Server.OnPlayerConsumeDrugEvent?.Invoke(p); break;
+                case "receive": Server.OnPlayerReceiveItemEvent?.Invoke(p, int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4])); break;
+                case "drop": Server.OnPlayerDropItemEvent?.Invoke(p, int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4])); break;
+                case "pay": p.AddMoney(double.Parse(w[2]), string.Join(" ", w.Skip(3))); break;
+                case "terrain": Server.OnPlayerBuyTerrainEvent?.Invoke(p, int.Parse(w[2]), double.Parse(w[3])); break;
                 case "show": Show(p); break;
                 case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture))); break;
                 default: Server.Print("unknown line; type help"); break;
@@ -172,7 +201,7 @@ namespace ExampleHost
             player.character.Firstname = first;
             player.character.Lastname = last;
             player.account.username = (first + "." + last).ToLowerInvariant();
-            player.steamId = 76561198000000000UL + player.netId;
+            player.steamId = player.account.steamId = 76561198000000000UL + player.netId;
             Server.Players.Add(player);
             Server.Print("player " + player.netId + " joined: " + player.GetFullName());
         }
@@ -200,7 +229,11 @@ namespace ExampleHost
         private void Say(Player player, string[] words)
         {
             SChatCommand command = words.Length > 0 ? Server.commands.FirstOrDefault(c => c.fullCommandName == words[0]) : null;
-            if (command != null) command.action(player, words.Skip(1).ToArray());
+            if (command != null)
+            {
+                Server.OnPlayerUseCommandEvent?.Invoke(player, command);
+                command.action(player, words.Skip(1).ToArray());
+            }
             else if (words.Length > 0 && words[0].StartsWith('/')) Server.Print("unknown command " + words[0]);
             else Server.Print("[" + player.GetFullName() + "] says: " + string.Join(" ", words));
         }

@@ -3,7 +3,9 @@
 using System;
 using System.Collections.Generic;
 using Life.BizSystem;
+using Life.DB;
 using Life.Network;
+using Mirror;
 using UnityEngine;
 
 namespace Life
@@ -26,6 +28,10 @@ namespace Life
         public virtual void OnPluginInit() { }
 
         public virtual void OnPlayerInput(Player player, KeyCode keyCode, bool onUI) { }
+
+        public virtual void OnPlayerSpawnCharacter(Player player, NetworkConnection conn, Characters character) { }
+
+        public virtual void OnPlayerDeath(Player player) { }
     }
 
     /// <summary>
@@ -36,6 +42,10 @@ namespace Life
         public static LifeServer server;
         public static ServerInfo serverInfo = new ServerInfo();
         public static BizManager biz = new BizManager();
+        /// <summary>
+        /// The player whose character this game instance shows; a server has none.
+        /// </summary>
+        public static Player character;
 
         public static class VehicleStorage
         {

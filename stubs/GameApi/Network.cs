@@ -22,11 +22,25 @@ namespace Life.Network
         public List<SChatCommand> commands = new List<SChatCommand>();
         public TextWriter Out = Console.Out;
 
+        public Action<Player> OnPlayerSpawnCharacterEvent;
+        public Action<Player, Player> OnPlayerKillPlayerEvent;
+        public Action<Player, Player, int> OnPlayerDamagePlayerEvent;
+        public Action<Player, SChatCommand> OnPlayerUseCommandEvent;
+        public Action<Player, int, int> OnPlayerSellDrugsEvent;
+        public Action<Player> OnPlayerConsumeDrugEvent;
+        public Action<Player, int, int, int> OnPlayerReceiveItemEvent;
+        public Action<Player, int, int, int> OnPlayerDropItemEvent;
         public Action<Player, double, string> OnPlayerMoneyEvent;
+        public Action<Player, int, double> OnPlayerBuyTerrainEvent;
 
         public void CreateInter(string title, string text, Vector3 position, int serviceId, Player player)
         {
             Print("alert to service " + serviceId + ": " + title + " - " + text + " at " + position + " (" + player.GetFullName() + ")");
+        }
+
+        public void SendMessageToAll(string message)
+        {
+            Print("to all: " + message);
         }
 
         public void Print(string line)
@@ -232,6 +246,7 @@ namespace Life.DB
     public class Account
     {
         public string username;
+        public ulong steamId;
         public int adminLevel;
         public string adminPin;
 

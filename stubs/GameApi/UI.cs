@@ -84,4 +84,13 @@ namespace Life.UI
             return shown.ToString();
         }
     }
+
+    /// <summary>
+    /// The admin whose character is selected in the admin panel.
+    /// </summary>
+    public class AdminPlayer
+    {
+        public int characterId;
+        public string firstname;
+    }
 }

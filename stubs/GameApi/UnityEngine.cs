@@ -1,5 +1,5 @@
 // Stand-in of the engine's API (namespace UnityEngine), written from what the plugins call:
-// vectors, rotations, transforms, the log, key codes and random numbers.
+// vectors, rotations, transforms, the log, key codes, numbers and an inspector attribute.
 using System;
 using Life;
 
@@ -153,6 +153,20 @@ namespace UnityEngine
     }
 
     public enum KeyCode { W, F11 }
+
+    public static class Mathf
+    {
+        public static int Clamp(int value, int min, int max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class HeaderAttribute : Attribute
+    {
+        public HeaderAttribute(string header) { }
+    }
 
     public static class Random
     {

@@ -1,5 +1,5 @@
 // Stand-in of the game server's API (namespaces Life.VehicleSystem and Mirror), written from what
-// the plugins call: a vehicle and the spawned network objects that carry it.
+// the plugins call: a vehicle, a connection and the spawned network objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +37,8 @@ namespace Life.VehicleSystem
 
 namespace Mirror
 {
+    public class NetworkConnection { }
+
     [AttributeUsage(AttributeTargets.Field)]
     public class SyncVarAttribute : Attribute
     {
