@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text.Json;
 using Life;
 using Life.BizSystem;
+using Life.CheckpointSystem;
 using Life.Network;
 using Life.UI;
 using Life.VehicleSystem;
@@ -16,7 +17,7 @@ namespace ExampleHost
     {
         class HostApi : IGameAPI { }
 
-        public const string Help = @"lines (p: a player's number, v: a vehicle's number):
+        public const string Help = @"lines (p: a player's number, from 1; v: a vehicle's number, from 101):
   join <first> <last>              a player joins
   spawn <p>                        the player's character spawns
   money <p> <amount>               set the money on hand
@@ -26,10 +27,12 @@ namespace ExampleHost
   activity <p> <activity>          set the activity on duty (None, LawEnforcement, TAXI)
   admin <p> <level> [pin]          set the admin level (0: not admin) and PIN
   state <p> <health> <hunger> <thirst> <sick>  set the survival state (sick: true, false)
-  move <p> <x> <y> <z>             move a player (and the vehicle he sits in)
+  move <p> <x> <y> <z>             move a player (and the vehicle he sits in), unless frozen;
+                                   he enters his checkpoints within 3 (vehicle ones only seated)
   vehicle <x> <y> <z> [yaw] [dbId] [plate]  spawn a vehicle (fuel 50, health 50)
   seat <p> <v>                     seat the player in a vehicle (0: on foot)
   vehicles                         list the vehicles
+  map <id>                         set the map (0 mainland, 1 island)
   say <p> <text>                   chat; /name args runs a command
   commands                         list the registered commands
   key <p> <key>                    press a key (W, F11)
@@ -50,9 +53,12 @@ namespace ExampleHost
   wait <seconds>                   let time pass
   quit";
 
+        public const float CheckpointRange = 3f;
+
         public readonly LifeServer Server = new LifeServer();
         public readonly List<Plugin> Plugins = new List<Plugin>();
         private uint nextNetId = 1;
+        private uint nextVehicleId = 101;
 
         public Host(TextWriter output)
         {
@@ -60,6 +66,7 @@ namespace ExampleHost
             Nova.server = Server;
             Nova.biz = new BizManager();
             NetworkServer.spawned.Clear();
+            Nova.mapId = 0;
             Nova.serverInfo.serverListName = "Serveur d'exemple";
             Nova.serverInfo.serverName = "Exemple RP";
         }
@@ -109,7 +116,7 @@ namespace ExampleHost
 
         private void Do(string[] w)
         {
-            Player p = new[] { "help", "join", "biz", "commands", "wait", "vehicle", "vehicles" }.Contains(w[0]) ? null : FindPlayer(w[1]);
+            Player p = new[] { "help", "join", "biz", "commands", "wait", "vehicle", "vehicles", "map" }.Contains(w[0]) ? null : FindPlayer(w[1]);
             switch (w[0])
             {
                 case "help": Server.Print(Help); break;
@@ -137,6 +144,7 @@ namespace ExampleHost
                     break;
                 case "move": Move(p, new Vector3(F(w[2]), F(w[3]), F(w[4]))); break;
                 case "vehicle": SpawnVehicle(w); break;
+                case "map": Nova.mapId = int.Parse(w[1]); break;
                 case "seat":
                     p.vehicleId = uint.Parse(w[2]);
                     if (p.vehicleId > 0) Move(p, NetworkServer.spawned[p.vehicleId].transform.position);
@@ -208,16 +216,31 @@ namespace ExampleHost
 
         private void Move(Player player, Vector3 to)
         {
+            if (player.setup.NetworkisFreezed)
+            {
+                Server.Print("[" + player.GetFullName() + "] is frozen and cannot move");
+                return;
+            }
+            Vector3 from = player.position;
             player.character.LastPosX = to.x;
             player.character.LastPosY = to.y;
             player.character.LastPosZ = to.z;
             if (player.vehicleId > 0) NetworkServer.spawned[player.vehicleId].transform.position = to;
             Server.Print("[" + player.GetFullName() + "] at " + to);
+            foreach (NCheckpoint checkpoint in player.checkpoints.ToList())
+                if (Enters(from, to, checkpoint.position)) checkpoint.action(checkpoint);
+            foreach (NVehicleCheckpoint checkpoint in player.vehicleCheckpoints.ToList())
+                if (player.vehicleId > 0 && Enters(from, to, checkpoint.position)) checkpoint.action(checkpoint, player.vehicleId);
+        }
+
+        private static bool Enters(Vector3 from, Vector3 to, Vector3 checkpoint)
+        {
+            return Vector3.Distance(to, checkpoint) <= CheckpointRange && Vector3.Distance(from, checkpoint) > CheckpointRange;
         }
 
         private void SpawnVehicle(string[] w)
         {
-            NetworkIdentity spawned = new NetworkIdentity { netId = nextNetId++ };
+            NetworkIdentity spawned = new NetworkIdentity { netId = nextVehicleId++ };
             spawned.transform.position = new Vector3(F(w[1]), F(w[2]), F(w[3]));
             spawned.transform.rotation = Quaternion.Euler(new Vector3(0, w.Length > 4 ? F(w[4]) : 0, 0));
             Vehicle vehicle = new Vehicle { vehicleDbId = w.Length > 5 ? int.Parse(w[5]) : 0, plate = w.Length > 6 ? w[6] : "AA-" + spawned.netId, fuel = 50, health = 50 };

@@ -42,6 +42,7 @@ namespace Life
         public static LifeServer server;
         public static ServerInfo serverInfo = new ServerInfo();
         public static BizManager biz = new BizManager();
+        public static int mapId;
         /// <summary>
         /// The player whose character this game instance shows; a server has none.
         /// </summary>
@@ -105,6 +106,17 @@ namespace Life.BizSystem
         public enum Type { None, LawEnforcement, TAXI }
     }
 
+    public static class Devise
+    {
+        public static class French
+        {
+            public static class Franc
+            {
+                public const string Name = "Franc";
+            }
+        }
+    }
+
     /// <summary>
     /// A business record; Save keeps a copy that a check can read back.
     /// </summary>
@@ -127,5 +139,11 @@ namespace Life.BizSystem
     public class BizManager
     {
         public Dictionary<int, Biz> bizs = new Dictionary<int, Biz>();
+
+        public List<Activity.Type> GetBizActivities(int bizId)
+        {
+            Biz found;
+            return bizs.TryGetValue(bizId, out found) ? found.activities : new List<Activity.Type>();
+        }
     }
 }

@@ -1,9 +1,11 @@
 // Stand-in of the game server's API (namespaces Life.Network and Life.DB), written from what the
-// plugins call: the server with its players and events, a player and his stored records.
+// plugins call: the server with its players and events, a player with his checkpoints and client
+// setup, and his stored records.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Life.BizSystem;
+using Life.CheckpointSystem;
 using Life.DB;
 using Life.UI;
 using Life.VehicleSystem;
@@ -83,11 +85,19 @@ namespace Life.Network
         /// The network id of the vehicle the player sits in, 0 on foot.
         /// </summary>
         public uint vehicleId;
+        public PlayerSetup setup;
+        public List<NCheckpoint> checkpoints = new List<NCheckpoint>();
+        public List<NVehicleCheckpoint> vehicleCheckpoints = new List<NVehicleCheckpoint>();
         /// <summary>
         /// What the last Save stored.
         /// </summary>
         public Characters savedCharacter;
         public Account savedAccount;
+
+        public Player()
+        {
+            setup = new PlayerSetup(this);
+        }
 
         public Biz biz
         {
@@ -212,6 +222,70 @@ namespace Life.Network
         public void AddBankMoney(double amount)
         {
             character.Bank += amount;
+        }
+
+        public void CreateCheckpoint(NCheckpoint checkpoint)
+        {
+            checkpoints.Add(checkpoint);
+            server.Print("[" + GetFullName() + "] checkpoint at " + checkpoint.position);
+        }
+
+        public void CreateVehicleCheckpoint(NVehicleCheckpoint checkpoint)
+        {
+            vehicleCheckpoints.Add(checkpoint);
+            server.Print("[" + GetFullName() + "] vehicle checkpoint at " + checkpoint.position);
+        }
+
+        public void DestroyVehicleCheckpoint(NVehicleCheckpoint checkpoint)
+        {
+            vehicleCheckpoints.Remove(checkpoint);
+        }
+
+        public void DestroyAllVehicleCheckpoint()
+        {
+            vehicleCheckpoints.Clear();
+        }
+    }
+
+    /// <summary>
+    /// What the server sets on a player's own client.
+    /// </summary>
+    public class PlayerSetup
+    {
+        private readonly Player player;
+        private bool freezed;
+
+        public PlayerSetup(Player player)
+        {
+            this.player = player;
+        }
+
+        /// <summary>
+        /// A frozen player cannot move.
+        /// </summary>
+        public bool NetworkisFreezed
+        {
+            get { return freezed; }
+            set
+            {
+                freezed = value;
+                player.server.Print("[" + player.GetFullName() + "] " + (value ? "frozen" : "free to move"));
+            }
+        }
+
+        public void TargetShowCenterText(string title, string text, float duration)
+        {
+            player.server.Print("[" + player.GetFullName() + "] centre text: " + title + " " + text);
+        }
+
+        public void TargetDisableNavigation()
+        {
+            player.server.Print("[" + player.GetFullName() + "] GPS off");
+        }
+
+        public void TargetSetGPSTarget(Vector3 target)
+        {
+            player.server.Print("[" + player.GetFullName() + "] GPS target: " + target);
         }
     }
 }

@@ -160,8 +160,8 @@ namespace PluginTests
         [Fact]
         public void Vehicle_moves_shift_the_seated_vehicle_along_its_own_axes_and_flip_it_upright()
         {
-            Game game = Staff(1).Play("vehicle 10 0 5 90", "seat 1 3");
-            UnityEngine.Transform vehicle = NetworkServer.spawned[3].transform;
+            Game game = Staff(1).Play("vehicle 10 0 5 90", "seat 1 101");
+            UnityEngine.Transform vehicle = NetworkServer.spawned[101].transform;
             Act(game, 4, 1);
             Assert.Equal("(11, 0, 5)", vehicle.position.ToString());
             Act(game, 4, 3);
@@ -181,19 +181,19 @@ namespace PluginTests
         public void Vehicle_service_repairs_refuels_and_stows_the_closest_vehicle_with_a_database_id()
         {
             Game game = Staff(1).Play("vehicle 3 0 0 0 7 AB-123");
-            Life.VehicleSystem.Vehicle vehicle = NetworkServer.spawned[3].GetComponent<Life.VehicleSystem.Vehicle>();
+            Life.VehicleSystem.Vehicle vehicle = NetworkServer.spawned[101].GetComponent<Life.VehicleSystem.Vehicle>();
             Act(game, 4, 6);
             Act(game, 4, 7);
             Assert.Equal((100f, 100f), (vehicle.health, vehicle.fuel));
             Act(game, 4, 8);
-            Assert.False(NetworkServer.spawned.ContainsKey(3));
+            Assert.False(NetworkServer.spawned.ContainsKey(101));
             Log(game, StringTable.GetString68(), "AB-123");
 
             Act(game, 4, 6);
             game.Play("vehicle 3 0 0 0 0");
             Act(game, 4, 8);
             Assert.Equal(2, Count(game.Output, "[Jean Dupont] text: " + StringTable.GetString64()));
-            Assert.True(NetworkServer.spawned.ContainsKey(4));
+            Assert.True(NetworkServer.spawned.ContainsKey(102));
         }
 
         [Fact]
