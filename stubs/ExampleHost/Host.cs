@@ -116,7 +116,8 @@ namespace ExampleHost
 
         private void Do(string[] w)
         {
-            Player p = new[] { "help", "join", "biz", "commands", "wait", "vehicle", "vehicles", "map" }.Contains(w[0]) ? null : FindPlayer(w[1]);
+            // The lines whose help names a player first take his number.
+            Player p = Help.Contains("\n  " + w[0] + " <p>") || Help.Contains("\n  " + w[0] + " <victim>") ? FindPlayer(w[1]) : null;
             switch (w[0])
             {
                 case "help": Server.Print(Help); break;
@@ -125,8 +126,8 @@ namespace ExampleHost
                     foreach (Plugin plugin in Plugins) Guard(() => plugin.OnPlayerSpawnCharacter(p, new NetworkConnection(), p.character));
                     Server.OnPlayerSpawnCharacterEvent?.Invoke(p);
                     break;
-                case "money": p.character.Money = double.Parse(w[2]); break;
-                case "bank": p.character.Bank = double.Parse(w[2]); break;
+                case "money": p.character.Money = D(w[2]); break;
+                case "bank": p.character.Bank = D(w[2]); break;
                 case "biz":
                     Nova.biz.bizs[int.Parse(w[1])] = new Biz { Id = int.Parse(w[1]), activities = w.Skip(2).Select(Enum.Parse<Activity.Type>).ToList() };
                     break;
@@ -185,17 +186,22 @@ namespace ExampleHost
                 case "consume": Server.OnPlayerConsumeDrugEvent?.Invoke(p); break;
                 case "receive": Server.OnPlayerReceiveItemEvent?.Invoke(p, int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4])); break;
                 case "drop": Server.OnPlayerDropItemEvent?.Invoke(p, int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4])); break;
-                case "pay": p.AddMoney(double.Parse(w[2]), string.Join(" ", w.Skip(3))); break;
-                case "terrain": Server.OnPlayerBuyTerrainEvent?.Invoke(p, int.Parse(w[2]), double.Parse(w[3])); break;
+                case "pay": p.AddMoney(D(w[2]), string.Join(" ", w.Skip(3))); break;
+                case "terrain": Server.OnPlayerBuyTerrainEvent?.Invoke(p, int.Parse(w[2]), D(w[3])); break;
                 case "show": Show(p); break;
-                case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture))); break;
+                case "wait": Thread.Sleep(TimeSpan.FromSeconds(D(w[1]))); break;
                 default: Server.Print("unknown line; type help"); break;
             }
         }
 
         private static float F(string number)
         {
-            return float.Parse(number, System.Globalization.CultureInfo.InvariantCulture);
+            return (float)D(number);
+        }
+
+        private static double D(string number)
+        {
+            return double.Parse(number, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private Player FindPlayer(string number)
