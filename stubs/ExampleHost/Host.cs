@@ -168,7 +168,7 @@ namespace ExampleHost
                     break;
                 case "tab":
                     p.panel.selectedTab = int.Parse(w[2]) - 1;
-                    Server.Print("[" + p.GetFullName() + "] highlighted: " + p.panel.tabLines[p.panel.selectedTab].text);
+                    p.Print("highlighted: " + p.panel.tabLines[p.panel.selectedTab].text);
                     break;
                 case "line": p.panel.tabLines[int.Parse(w[2]) - 1].action(p.panel); break;
                 case "button": p.panel.buttons[int.Parse(w[2]) - 1].action(p.panel); break;
@@ -224,7 +224,7 @@ namespace ExampleHost
         {
             if (player.setup.NetworkisFreezed)
             {
-                Server.Print("[" + player.GetFullName() + "] is frozen and cannot move");
+                player.Print("is frozen and cannot move");
                 return;
             }
             Vector3 from = player.position;
@@ -232,7 +232,7 @@ namespace ExampleHost
             player.character.LastPosY = to.y;
             player.character.LastPosZ = to.z;
             if (player.vehicleId > 0) NetworkServer.spawned[player.vehicleId].transform.position = to;
-            Server.Print("[" + player.GetFullName() + "] at " + to);
+            player.Print("at " + to);
             foreach (NCheckpoint checkpoint in player.checkpoints.ToList())
                 if (Enters(from, to, checkpoint.position)) checkpoint.action(checkpoint);
             foreach (NVehicleCheckpoint checkpoint in player.vehicleCheckpoints.ToList())
@@ -264,7 +264,7 @@ namespace ExampleHost
                 command.action(player, words.Skip(1).ToArray());
             }
             else if (words.Length > 0 && words[0].StartsWith('/')) Server.Print("unknown command " + words[0]);
-            else Server.Print("[" + player.GetFullName() + "] says: " + string.Join(" ", words));
+            else player.Print("says: " + string.Join(" ", words));
         }
 
         private void Show(Player player)

@@ -161,10 +161,11 @@ namespace Life.Network
             float best = range;
             foreach (NetworkIdentity spawned in NetworkServer.spawned.Values)
             {
+                Vehicle vehicle = spawned.GetComponent<Vehicle>();
                 float distance = Vector3.Distance(position, spawned.transform.position);
-                if (spawned.GetComponent<Vehicle>() != null && distance <= best)
+                if (vehicle != null && distance <= best)
                 {
-                    closest = spawned.GetComponent<Vehicle>();
+                    closest = vehicle;
                     best = distance;
                 }
             }
@@ -185,14 +186,22 @@ namespace Life.Network
             savedAccount = account.Copy();
         }
 
+        /// <summary>
+        /// Prints what this player gets, under his name.
+        /// </summary>
+        public void Print(string what)
+        {
+            server.Print("[" + GetFullName() + "] " + what);
+        }
+
         public void SendText(string text)
         {
-            server.Print("[" + GetFullName() + "] text: " + text);
+            Print("text: " + text);
         }
 
         public void Notify(string title, string text, NotificationManager.Type type = NotificationManager.Type.Info, float duration = 3f)
         {
-            server.Print("[" + GetFullName() + "] notification (" + type + "): " + title + " - " + text);
+            Print("notification (" + type + "): " + title + " - " + text);
         }
 
         /// <summary>
@@ -201,7 +210,7 @@ namespace Life.Network
         public void ShowPanelUI(UIPanel shown)
         {
             panel = shown;
-            server.Print("[" + GetFullName() + "] panel:" + Environment.NewLine + shown);
+            Print("panel:" + Environment.NewLine + shown);
         }
 
         public void ClosePanel(UIPanel closed)
@@ -209,7 +218,7 @@ namespace Life.Network
             if (panel == closed)
             {
                 panel = null;
-                server.Print("[" + GetFullName() + "] panel closed: " + closed.title);
+                Print("panel closed: " + closed.title);
             }
         }
 
@@ -227,13 +236,13 @@ namespace Life.Network
         public void CreateCheckpoint(NCheckpoint checkpoint)
         {
             checkpoints.Add(checkpoint);
-            server.Print("[" + GetFullName() + "] checkpoint at " + checkpoint.position);
+            Print("checkpoint at " + checkpoint.position);
         }
 
         public void CreateVehicleCheckpoint(NVehicleCheckpoint checkpoint)
         {
             vehicleCheckpoints.Add(checkpoint);
-            server.Print("[" + GetFullName() + "] vehicle checkpoint at " + checkpoint.position);
+            Print("vehicle checkpoint at " + checkpoint.position);
         }
 
         public void DestroyVehicleCheckpoint(NVehicleCheckpoint checkpoint)
@@ -269,23 +278,23 @@ namespace Life.Network
             set
             {
                 freezed = value;
-                player.server.Print("[" + player.GetFullName() + "] " + (value ? "frozen" : "free to move"));
+                player.Print(value ? "frozen" : "free to move");
             }
         }
 
         public void TargetShowCenterText(string title, string text, float duration)
         {
-            player.server.Print("[" + player.GetFullName() + "] centre text: " + title + " " + text);
+            player.Print("centre text: " + title + " " + text);
         }
 
         public void TargetDisableNavigation()
         {
-            player.server.Print("[" + player.GetFullName() + "] GPS off");
+            player.Print("GPS off");
         }
 
         public void TargetSetGPSTarget(Vector3 target)
         {
-            player.server.Print("[" + player.GetFullName() + "] GPS target: " + target);
+            player.Print("GPS target: " + target);
         }
     }
 }
