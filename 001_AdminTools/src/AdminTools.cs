@@ -53,7 +53,7 @@ namespace AdminTools
         /// </summary>
         public class logsLSPLUGIN
         {
-            public string AdminToolsWebhookURL;
+            public string AdminToolsWebhookURL = StringTable.GetString5();
 
             /// <summary>
             /// Save overwrites the whole file at ConfPath. ConfPath is only set by LoadConfig, so
@@ -98,7 +98,8 @@ namespace AdminTools
             try
             {
                 _configtxt = new logsLSPLUGIN();
-                // Deserializing replaces the empty instance created just above.
+                // Deserializing replaces the instance created just above, whose webhook value is
+                // the default that turns posting off.
                 _configtxt = JsonConvert.DeserializeObject<logsLSPLUGIN>(json);
                 // Writing the parsed object back rewrites the file in the serializer's own layout
                 // and adds any field missing from the old file, such as a config saved before the
@@ -109,7 +110,7 @@ namespace AdminTools
             catch (Exception ex)
             {
                 // A read or parse error is logged and the file is left untouched. No default
-                // object is written in this case.
+                // object is written in this case; the one in memory keeps posting off.
                 Debug.Log(ex.Message);
                 Debug.LogException(ex);
             }
@@ -197,9 +198,9 @@ namespace AdminTools
 
                                 player.SendText(StringTable.GetString133() + intInput.ToString() + StringTable.GetString134());
                                 // With no nearby player, the business id is set on the admin's own
-                                // character. Only the character is changed here; no Save call
-                                // follows in this handler.
+                                // character, which is then saved like every other character edit.
                                 player.character.BizId = intInput;
+                                player.Save();
                                 // A webhook post is only sent when the configured URL differs from
                                 // the default that LoadConfig writes on first run. Leaving the
                                 // config untouched turns every post off while the game change
@@ -207,10 +208,11 @@ namespace AdminTools
                                 if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                 {
                                     string message = String.Format(StringTable.GetString135(), player.steamId, player.GetFullName(), intInput);
-                                    // The formatted message is placed between two fixed fragments
-                                    // to build the request body. The steam id, the admin's name
-                                    // and the entered value fill the placeholders in that order.
-                                    string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                    // The formatted message, quoted and escaped as a JSON string, is
+                                    // placed between two fixed fragments to build the request body.
+                                    // The steam id, the admin's name and the entered value fill
+                                    // the placeholders in that order.
+                                    string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                     // The callback runs once the request completes. It only logs
                                     // the outcome, so a failed post never rolls back the change
                                     // already made in game.
@@ -244,14 +246,14 @@ namespace AdminTools
                             {
                                 player.SendText(StringTable.GetString80() + nearPlayer.GetFullName() + StringTable.GetString136() + intInput.ToString() + StringTable.GetString134());
                                 nearPlayer.SendText(StringTable.GetString133() + intInput.ToString() + StringTable.GetString134());
-                                // Only the character field changes here. Nothing below saves the
-                                // nearby player.
+                                // The nearby player's character is saved right after the change.
                                 nearPlayer.character.BizId = intInput;
+                                nearPlayer.Save();
 
                                 if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                 {
                                     string message = string.Format(StringTable.GetString137(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), intInput);
-                                    string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                    string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                     HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                     {
@@ -305,7 +307,7 @@ namespace AdminTools
                                     {
 
                                         string message = string.Format(StringTable.GetString139(), player.steamId, player.GetFullName(), inputString);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -336,7 +338,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString142(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), inputString);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -400,7 +402,7 @@ namespace AdminTools
                                         // log message. An entry such as "05" is logged as typed
                                         // while 5 is stored.
                                         string message = string.Format(StringTable.GetString145(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), input.inputText);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -455,7 +457,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString83(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), input.inputText);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -501,7 +503,7 @@ namespace AdminTools
                         {
 
                             string message = string.Format(StringTable.GetString86(), player.steamId, player.GetFullName(), nearPlayer.GetFullName());
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -531,7 +533,7 @@ namespace AdminTools
                     {
 
                         string message = String.Format(StringTable.GetString88(), player.steamId, player.GetFullName());
-                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                         {
@@ -568,7 +570,7 @@ namespace AdminTools
                         {
 
                             string message = string.Format(StringTable.GetString91(), player.steamId, player.GetFullName(), nearPlayer.GetFullName());
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -597,7 +599,7 @@ namespace AdminTools
                     {
 
                         string message = String.Format(StringTable.GetString93(), player.steamId, player.GetFullName());
-                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                         {
@@ -637,7 +639,7 @@ namespace AdminTools
                             {
 
                                 string message = string.Format(StringTable.GetString96(), player.steamId, player.GetFullName(), nearPlayer.GetFullName());
-                                string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                 HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                 {
@@ -668,7 +670,7 @@ namespace AdminTools
                         {
 
                             string message = string.Format(StringTable.GetString98(), player.steamId, player.GetFullName());
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -711,7 +713,7 @@ namespace AdminTools
                             // This post uses the same message format as the heal action for a
                             // nearby player.
                             string message = String.Format(StringTable.GetString86(), player.steamId, player.GetFullName(), nearPlayer.GetFullName());
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -739,7 +741,7 @@ namespace AdminTools
                     {
 
                         string message = String.Format(StringTable.GetString102(), player.steamId, player.GetFullName());
-                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                         {
@@ -788,7 +790,7 @@ namespace AdminTools
                                     {
 
                                         string message = String.Format(StringTable.GetString109(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), input.inputText);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -821,7 +823,7 @@ namespace AdminTools
                                 {
 
                                     string message = String.Format(StringTable.GetString110(), player.steamId, player.GetFullName(), input.inputText);
-                                    string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                    string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                     HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                     {
@@ -868,7 +870,7 @@ namespace AdminTools
                             if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                             {
                                 string message = String.Format(StringTable.GetString113(), player.steamId, player.GetFullName(), nearPlayer.GetFullName());
-                                string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                 HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                 {
@@ -898,7 +900,7 @@ namespace AdminTools
                         if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                         {
                             string message = String.Format(StringTable.GetString115(), player.steamId, player.GetFullName());
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -946,7 +948,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString146(), player.steamId, player.GetFullName(), firstName);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -980,7 +982,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString148(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), firstName);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -1040,7 +1042,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString151(), player.steamId, player.GetFullName(), lastName);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -1073,7 +1075,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString153(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), lastName);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -1137,7 +1139,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString125(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), input.inputText);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -1169,7 +1171,7 @@ namespace AdminTools
                                 if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                 {
                                     string message = string.Format(StringTable.GetString126(), player.steamId, player.GetFullName(), input.inputText);
-                                    string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                    string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                     HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                     {
@@ -1220,7 +1222,7 @@ namespace AdminTools
                                     if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                     {
                                         string message = string.Format(StringTable.GetString131(), player.steamId, player.GetFullName(), nearPlayer.GetFullName(), input.inputText);
-                                        string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                        string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                         HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                         {
@@ -1252,7 +1254,7 @@ namespace AdminTools
                                 if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                                 {
                                     string message = string.Format(StringTable.GetString132(), player.steamId, player.GetFullName(), input.inputText);
-                                    string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                                    string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                                     HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                                     {
@@ -1412,7 +1414,7 @@ namespace AdminTools
                         if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                         {
                             var message = string.Format(StringTable.GetString61(), player.steamId, player.GetFullName(), vh.plate);
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {
@@ -1450,7 +1452,7 @@ namespace AdminTools
                         if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                         {
                             var message = string.Format(StringTable.GetString66(), player.steamId, player.GetFullName(), vh.plate);
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
                             {
                                 if (response.IsSuccess)
@@ -1489,7 +1491,7 @@ namespace AdminTools
                         if (_configtxt.AdminToolsWebhookURL != StringTable.GetString5())
                         {
                             var message = string.Format(StringTable.GetString68(), player.steamId, player.GetFullName(), vh.plate);
-                            string jsonfinal = StringTable.GetString62() + message + StringTable.GetString63();
+                            string jsonfinal = StringTable.GetString62() + JsonConvert.ToString(message) + StringTable.GetString63();
                             HTTPRequest request = new HTTPRequest(new Uri(_configtxt.AdminToolsWebhookURL), HTTPMethods.Post, (req, response) =>
 
                             {

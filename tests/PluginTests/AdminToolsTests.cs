@@ -1,5 +1,6 @@
 using App.Resources;
 using Mirror;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace PluginTests
@@ -34,7 +35,7 @@ namespace PluginTests
 
         private static string Log(Game game, string format, params object[] values)
         {
-            return Game.Receiver.Take("/admin", StringTable.GetString62() + string.Format(format, new object[] { game[1].steamId, "Jean Dupont" }.Concat(values).ToArray()) + StringTable.GetString63());
+            return Game.Receiver.Take("/admin", StringTable.GetString62() + JsonConvert.ToString(string.Format(format, new object[] { game[1].steamId, "Jean Dupont" }.Concat(values).ToArray())) + StringTable.GetString63());
         }
 
         private static int Count(string text, string part)
@@ -70,6 +71,7 @@ namespace PluginTests
         {
             Game game = Staff(5);
             Act(game, 1, 1, "4");
+            Assert.Equal(4, game[2].savedCharacter.BizId);
             Act(game, 1, 2, "0611");
             Act(game, 1, 3, "8");
             Act(game, 1, 4);
@@ -93,8 +95,7 @@ namespace PluginTests
         {
             Game game = Staff(2, alone: true);
             Act(game, 1, 1, "4");
-            Assert.Equal(4, game[1].character.BizId);
-            Assert.Null(game[1].savedCharacter);
+            Assert.Equal(4, game[1].savedCharacter.BizId);
             Act(game, 1, 2, "0622");
             Assert.Equal("0622", game[1].savedCharacter.PhoneNumber);
             Log(game, StringTable.GetString139(), "0622");
@@ -208,6 +209,12 @@ namespace PluginTests
             Game off = Staff(1, webhook: false).Play("state 2 10 5 5 false");
             Act(off, 3, 1);
             Assert.Equal(100f, off[2].Health);
+            // A config that does not parse is left as it is, and posting stays off.
+            File.WriteAllText(off.PluginsPath + "/AdminTools/config.json", "{\"AdminToolsWebhookURL\":");
+            Game broken = new Game(off.PluginsPath).Play("join Jean Dupont", "join Marie Curie", "admin 1 1", "state 2 10 5 5 false");
+            Act(broken, 3, 1);
+            Assert.DoesNotContain("exception: ArgumentNullException", broken.Output);
+            Assert.Equal((100f, "{\"AdminToolsWebhookURL\":"), (broken[2].Health, File.ReadAllText(off.PluginsPath + "/AdminTools/config.json")));
             Game.Receiver.Quiet("/admin");
         }
     }

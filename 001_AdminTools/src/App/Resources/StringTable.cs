@@ -61,8 +61,8 @@ namespace App.Resources
         public static String GetString59() { return "Le véhicule a été remis sur ses roues."; }
         public static String GetString60() { return "Le véhicule a été réparé."; }
         public static String GetString61() { return "{1} ({0}) a réparé le véhicule {2}."; }
-        public static String GetString62() { return "{\"content\":\""; }
-        public static String GetString63() { return "\"}"; }
+        public static String GetString62() { return "{\"content\":"; }
+        public static String GetString63() { return "}"; }
         public static String GetString64() { return "Aucun véhicule à proximité."; }
         public static String GetString65() { return "Le plein du véhicule a été fait."; }
         public static String GetString66() { return "{1} ({0}) a fait le plein du véhicule {2}."; }
