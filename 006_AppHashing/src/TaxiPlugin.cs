@@ -8,6 +8,7 @@ using Life.CheckpointSystem;
 using Life.VehicleSystem;
 using Mirror;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
@@ -19,7 +20,7 @@ namespace App.Hashing
     {
 
         private LifeServer server;
-        public string JobState;
+        public Dictionary<uint, string> JobState;
         private static string directory;
 
         public static string ConfigFilePath;
@@ -36,13 +37,15 @@ namespace App.Hashing
         {
             base.OnPluginInit();
             CreateConfig();
-            // This runs after CreateConfig, so the first state the players see is "startTaxi".
-            JobState = "startTaxi";
+            // Each driver has his own state, kept by his netId and set to "startTaxi" when his
+            // character spawns, so one driver's ride neither blocks nor cancels another's.
+            JobState = new Dictionary<uint, string>();
         }
 
         public override void OnPlayerSpawnCharacter(Player player, NetworkConnection conn, Characters character)
         {
             base.OnPlayerSpawnCharacter(player, conn, character);
+            JobState[player.netId] = "startTaxi";
             // A taxi checkpoint is created for every player on each character spawn, whether or
             // not they belong to a business. Access is checked only when the checkpoint is
             // entered.
@@ -66,7 +69,7 @@ namespace App.Hashing
                     {
                         if (HasActivityInBiz(player, Life.BizSystem.Activity.Type.TAXI))
                         {
-                            if (JobState == "startTaxi")
+                            if (JobState[player.netId] == "startTaxi")
                             {
                                 UI.SetText("Vous pouvez devenir taximan.");
                                 UI.AddButton("Prendre un courrier", (ui) =>
@@ -75,9 +78,9 @@ namespace App.Hashing
                                 });
                             }
                             // The two state checks are independent ifs, and at most one of them
-                            // matches. For any other JobState value the panel shows only the close
+                            // matches. For any other state value the panel shows only the close
                             // button.
-                            if (JobState == "CustomerInTaxi")
+                            if (JobState[player.netId] == "CustomerInTaxi")
                             {
                                 UI.SetText("Un client est dans votre taxi, voulez-vous retourner en ville ?");
                                 UI.AddButton("Retourner au point de départ", (ui) =>
@@ -104,7 +107,7 @@ namespace App.Hashing
                     {
                         if (HasActivityInBiz(player, Life.BizSystem.Activity.Type.TAXI))
                         {
-                            if (JobState == "startTaxi")
+                            if (JobState[player.netId] == "startTaxi")
                             {
                                 UI.SetText("Vous pouvez devenir taximan.");
                                 UI.AddButton("Prendre un courrier", (ui) =>
@@ -112,7 +115,7 @@ namespace App.Hashing
                                     TaxiTakeACustomerMainland(player, ui);
                                 });
                             }
-                            if (JobState == "CustomerInTaxi")
+                            if (JobState[player.netId] == "CustomerInTaxi")
                             {
                                 UI.SetText("Un client est dans votre taxi, voulez-vous retourner en ville ?");
                                 UI.AddButton("Retourner au point de départ", (ui) =>
@@ -284,7 +287,7 @@ namespace App.Hashing
                 player.setup.NetworkisFreezed = false;
                 // The state returns to "startTaxi" only after the fare is paid, so the taxi point
                 // offers a new customer again.
-                JobState = "startTaxi";
+                JobState[player.netId] = "startTaxi";
                 player.AddMoney(montantRandom, Life.BizSystem.Devise.French.Franc.Name);
                 player.SendText("Le client a été déposé, vous avez gagné" + montantRandom.ToString() + " francs.");
                 player.SendText("Votre collègue de l'auto-école des Selrevio vous souhaite une bonne journée.");
@@ -314,7 +317,7 @@ namespace App.Hashing
             player.setup.TargetSetGPSTarget(customerCheck);
             // The state is set after the checkpoint and GPS are created. From here on, the taxi
             // point panel offers to abandon the ride instead of offering a new customer.
-            JobState = "CustomerInTaxi";
+            JobState[player.netId] = "CustomerInTaxi";
             player.ClosePanel(ui);
         }
 
@@ -324,7 +327,7 @@ namespace App.Hashing
             // drop-off, so no fare can be collected for an abandoned ride.
             player.DestroyAllVehicleCheckpoint();
             player.setup.TargetDisableNavigation();
-            JobState = "startTaxi";
+            JobState[player.netId] = "startTaxi";
             player.ClosePanel(ui);
             player.SendText("Une annulation sera appliquée les prochaines fois si vous vous êtes déplacez pour rien.");
         }
@@ -352,7 +355,7 @@ namespace App.Hashing
                 player.setup.TargetDisableNavigation();
                 await Task.Delay(5000);
                 player.setup.NetworkisFreezed = false;
-                JobState = "startTaxi";
+                JobState[player.netId] = "startTaxi";
                 player.AddMoney(montantRandom, Life.BizSystem.Devise.French.Franc.Name);
                 player.SendText("Le client a été déposé, vous avez gagné" + montantRandom.ToString() + " francs.");
                 player.SendText("Votre collègue de l'auto-école des Selrevio vous souhaite une bonne journée.");
@@ -375,7 +378,7 @@ namespace App.Hashing
             player.SendText("Direction le point de départ du client.");
             player.CreateVehicleCheckpoint(destinationCheckpoint);
             player.setup.TargetSetGPSTarget(customerCheck);
-            JobState = "CustomerInTaxi";
+            JobState[player.netId] = "CustomerInTaxi";
             player.ClosePanel(ui);
         }
 
@@ -383,7 +386,7 @@ namespace App.Hashing
         {
             player.DestroyAllVehicleCheckpoint();
             player.setup.TargetDisableNavigation();
-            JobState = "startTaxi";
+            JobState[player.netId] = "startTaxi";
             player.ClosePanel(ui);
             player.SendText("Une annulation sera appliquée les prochaines fois si vous vous êtes déplacez pour rien.");
         }

@@ -82,7 +82,10 @@ namespace PluginTests
         [Fact]
         public void Customer_given_back_clears_the_checkpoints_and_a_business_without_taxi_has_no_access()
         {
-            Game game = Driver(1).Play("button 1 1", "move 1 0 0 0", "move 1 " + TaxiPoint);
+            Game game = Driver(1).Play("button 1 1", "join Marie Curie", "setbiz 2 1", "spawn 2", "move 2 " + TaxiPoint);
+            // Each driver has his own ride: Marie is offered a customer while Jean drives his.
+            Assert.Equal("Vous pouvez devenir taximan.", game[2].panel.text);
+            game.Play("move 1 0 0 0", "move 1 " + TaxiPoint);
             Assert.Equal("Un client est dans votre taxi, voulez-vous retourner en ville ?", game[1].panel.text);
             game.Play("button 1 1");
             Assert.Empty(game[1].vehicleCheckpoints);
@@ -90,9 +93,9 @@ namespace PluginTests
             game.Play("move 1 0 0 0", "move 1 " + TaxiPoint);
             Assert.Equal("Vous pouvez devenir taximan.", game[1].panel.text);
 
-            game.Play("biz 2", "join Marie Curie", "setbiz 2 2", "spawn 2", "move 2 " + TaxiPoint);
-            Assert.Contains("[Marie Curie] text: Vous n'avez pas accès à cette activité.", game.Output);
-            Assert.Null(game[2].panel);
+            game.Play("biz 2", "join Paul Martin", "setbiz 3 2", "spawn 3", "move 3 " + TaxiPoint);
+            Assert.Contains("[Paul Martin] text: Vous n'avez pas accès à cette activité.", game.Output);
+            Assert.Null(game[3].panel);
         }
     }
 }
