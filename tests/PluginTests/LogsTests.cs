@@ -50,11 +50,17 @@ namespace PluginTests
             File.WriteAllText(file, "{\"moneyLogs\":\"http://127.0.0.1:9/money\"}");
             new Game(first.PluginsPath);
             logsLSPLUGIN settings = JsonConvert.DeserializeObject<logsLSPLUGIN>(File.ReadAllText(file));
-            Assert.Equal(("http://127.0.0.1:9/money", null), (settings.moneyLogs, settings.killLogs));
-            Assert.Contains("\n  \"killLogs\": null,", File.ReadAllText(file));
+            Assert.Equal(("http://127.0.0.1:9/money", ""), (settings.moneyLogs, settings.killLogs));
+            Assert.Contains("\n  \"killLogs\": \"\",", File.ReadAllText(file));
 
             settings.Save();
             Assert.Equal(JsonConvert.SerializeObject(settings), File.ReadAllText(DiscordLogsPlugin.logsFilePath));
+
+            // Settings that do not parse are left as they are, and every log stays off.
+            File.WriteAllText(file, "{\"killLogs\": \"http://127.0.0.1:9/kill\",");
+            Game broken = new Game(first.PluginsPath).Play("join Jean Dupont", "join Marie Curie", "spawn 1", "kill 2 1", "death 2");
+            Assert.DoesNotContain("exception: ArgumentNullException", broken.Output);
+            Assert.Equal("{\"killLogs\": \"http://127.0.0.1:9/kill\",", File.ReadAllText(file));
         }
 
         [Fact]

@@ -82,8 +82,8 @@ namespace LifeDiscordLogs
         private static string m_PluginsDir;
         public static string logsFilePath;
         /// <summary>
-        /// Null until LogSettings runs; every handler dereferences it, so a failed settings load
-        /// makes each event handler throw.
+        /// Null until LogSettings runs; every handler dereferences it. A failed settings load
+        /// leaves it with every address switched off.
         /// </summary>
         LogsSystem.logsLSPLUGIN logsSettingsFile;
 
@@ -151,7 +151,7 @@ namespace LifeDiscordLogs
             // absolute address; nothing here catches it, so the exception leaves the handler.
             var request = new HTTPRequest(new Uri(logsSettingsFile.deathLogs), HTTPMethods.Post, (req, resp) =>
             {
-                if (resp.IsSuccess)
+                if (resp != null && resp.IsSuccess)
                 {
                     Debug.Log(StringTable.GetString39());
                 }
@@ -213,11 +213,10 @@ namespace LifeDiscordLogs
                 string logsSettings = File.ReadAllText(logsFilePath);
                 try
                 {
-                    // This instance is immediately replaced by the deserialised one and has no
-                    // effect.
+                    // This instance, with every address off, is replaced by the deserialised
+                    // one and only stays when parsing fails.
                     logsSettingsFile = new LogsSystem.logsLSPLUGIN();
-                    // Keys missing from the file come back null; null differs from the off value,
-                    // so such a log type counts as on and then fails when building the Uri.
+                    // Keys missing from the file keep the off value that the class starts with.
                     logsSettingsFile = JsonConvert.DeserializeObject<LogsSystem.logsLSPLUGIN>(logsSettings);
                     // Writing the parsed object back adds any keys missing from an older file and
                     // normalises the indentation.
@@ -230,8 +229,8 @@ namespace LifeDiscordLogs
                 {
                     Debug.Log(ex.Message);
                     Debug.LogException(ex);
-                    // On a parse error logsSettingsFile stays null and the plugin keeps running
-                    // with it unset.
+                    // On a parse error the file is left untouched and the plugin keeps running
+                    // with every log off.
                     return;
                 }
 
@@ -281,7 +280,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.connectLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -330,7 +329,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.killLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -376,7 +375,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.damageLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -414,7 +413,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.commandLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -453,7 +452,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.SellDrugsLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -492,7 +491,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.consumeDrugsLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -531,7 +530,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.itemsLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -571,7 +570,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.dropLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -612,7 +611,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.moneyLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }
@@ -652,7 +651,7 @@ namespace LifeDiscordLogs
 
                 var request = new HTTPRequest(new Uri(logsSettingsFile.terrainLogs), HTTPMethods.Post, (req, resp) =>
                 {
-                    if (resp.IsSuccess)
+                    if (resp != null && resp.IsSuccess)
                     {
                         Debug.Log(StringTable.GetString39());
                     }

@@ -76,11 +76,11 @@ namespace LifeDiscordLogs
             var payload = new { content = webhookTitle ?? StringTable.GetString05(), embeds = new[] { webhook } };
             var jsonPayload = JsonConvert.SerializeObject(payload);
 
-            // The callback runs once the request finishes; only success or failure is logged, the
-            // response body is never read.
+            // The callback runs once the request finishes, with no response when none came; only
+            // success or failure is logged, the response body is never read.
             var request = new HTTPRequest(new Uri(StringTable.GetString08()), HTTPMethods.Post, (req, resp) =>
             {
-                if (resp.IsSuccess)
+                if (resp != null && resp.IsSuccess)
                 {
                     Debug.Log(StringTable.GetString39());
                 }
