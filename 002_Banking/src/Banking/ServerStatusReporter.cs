@@ -62,11 +62,11 @@ namespace Banking
 
             string json = JsonConvert.SerializeObject(payload);
 
-            // The callback runs when the request finishes; it only logs, so a failed report never
-            // stops plugin startup.
+            // The callback runs when the request finishes, with no response when none came; it
+            // only logs, so a failed report never stops plugin startup.
             HTTPRequest request = new HTTPRequest(new Uri(StringTable.Text8()), HTTPMethods.Post, (req, response) =>
             {
-                if (response.IsSuccess)
+                if (response != null && response.IsSuccess)
                 {
                     Debug.Log(StringTable.Text13());
                 }
