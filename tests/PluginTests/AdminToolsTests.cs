@@ -210,11 +210,12 @@ namespace PluginTests
             Act(off, 3, 1);
             Assert.Equal(100f, off[2].Health);
             // A config that does not parse is left as it is, and posting stays off.
-            File.WriteAllText(off.PluginsPath + "/AdminTools/config.json", "{\"AdminToolsWebhookURL\":");
+            string file = off.PluginsPath + "/AdminTools/config.json", unparsed = "{\"AdminToolsWebhookURL\":";
+            File.WriteAllText(file, unparsed);
             Game broken = new Game(off.PluginsPath).Play("join Jean Dupont", "join Marie Curie", "admin 1 1", "state 2 10 5 5 false");
             Act(broken, 3, 1);
             Assert.DoesNotContain("exception: ArgumentNullException", broken.Output);
-            Assert.Equal((100f, "{\"AdminToolsWebhookURL\":"), (broken[2].Health, File.ReadAllText(off.PluginsPath + "/AdminTools/config.json")));
+            Assert.Equal((100f, unparsed), (broken[2].Health, File.ReadAllText(file)));
             Game.Receiver.Quiet("/admin");
         }
     }

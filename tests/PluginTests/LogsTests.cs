@@ -57,10 +57,11 @@ namespace PluginTests
             Assert.Equal(JsonConvert.SerializeObject(settings), File.ReadAllText(DiscordLogsPlugin.logsFilePath));
 
             // Settings that do not parse are left as they are, and every log stays off.
-            File.WriteAllText(file, "{\"killLogs\": \"http://127.0.0.1:9/kill\",");
+            string unparsed = "{\"killLogs\": \"http://127.0.0.1:9/kill\",";
+            File.WriteAllText(file, unparsed);
             Game broken = new Game(first.PluginsPath).Play("join Jean Dupont", "join Marie Curie", "spawn 1", "kill 2 1", "death 2");
             Assert.DoesNotContain("exception: ArgumentNullException", broken.Output);
-            Assert.Equal("{\"killLogs\": \"http://127.0.0.1:9/kill\",", File.ReadAllText(file));
+            Assert.Equal(unparsed, File.ReadAllText(file));
         }
 
         [Fact]
