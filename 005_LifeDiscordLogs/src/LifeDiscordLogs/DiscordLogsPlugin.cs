@@ -262,15 +262,14 @@ namespace LifeDiscordLogs
 
         private void PlayerCharacterSpawn(Player player)
         {
-            // This is a fixed text, not the actual spawn time; the real time is carried by the
-            // embed timestamp.
-            string Time = StringTable.GetString23();
+            // A fixed event text; the time of the spawn is carried by the embed timestamp.
+            string connectLog = StringTable.GetString23();
             if (logsSettingsFile.connectLogs != StringTable.GetString05())
             {
                 var field1 = new { name = StringTable.GetString12(), value = StringTable.GetString13() + player.GetFullName(), inline = false };
                 var field2 = new { name = StringTable.GetString14(), value = StringTable.GetString13() + player.account.username, inline = false };
                 var field3 = new { name = StringTable.GetString15(), value = StringTable.GetString16() + player.account.steamId, inline = false };
-                var field4 = new { name = StringTable.GetString17(), value = StringTable.GetString16() + Time, inline = false };
+                var field4 = new { name = StringTable.GetString17(), value = StringTable.GetString16() + connectLog, inline = false };
 
 
                 var webhook = new { title = StringTable.GetString18(), color = 3447003, fields = new[] { field1, field2, field3, field4 }, timestamp = DateTime.UtcNow.ToString(StringTable.GetString19()) };
@@ -286,7 +285,7 @@ namespace LifeDiscordLogs
                     }
                     else
                     {
-                        Console.WriteLine(StringTable.GetString41()+Time);
+                        Console.WriteLine(StringTable.GetString41()+connectLog);
                     }
                 });
 

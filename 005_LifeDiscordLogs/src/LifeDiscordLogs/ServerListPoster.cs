@@ -58,9 +58,6 @@ namespace LifeDiscordLogs
 
         public override void OnPluginInit()
         {
-            // This local is never used; the embed reads Nova.serverInfo.serverListName again
-            // directly.
-            string serverName = Nova.serverInfo.serverListName;
             Console.WriteLine(StringTable.GetString02()+webhookTitle+StringTable.GetString03());
             var field1 = new { name = StringTable.GetString04(), value = Nova.serverInfo.serverListName ?? StringTable.GetString05(), inline = true };
             var field2 = new { name = StringTable.GetString06(), value = Nova.serverInfo.serverName ?? StringTable.GetString05(), inline = true };
