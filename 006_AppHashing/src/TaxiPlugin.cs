@@ -270,10 +270,10 @@ namespace App.Hashing
             // above.
             Vector3 customerCheck = GetPossibleCheckpointsLIC(String.Format(SaveClass.locationclient, aleaCustomer));
             Vector3 destinationCheck = GetPossibleCheckpointsLIC(String.Format(SaveClass.locationtravel, aleaCustomer));
-            // The checkpoint stored in customerCheckpoint sits at destinationCheck and pays the
-            // fare. It is only registered from inside the pickup checkpoint's callback, so the
-            // fare cannot be collected before the pickup.
-            var customerCheckpoint = new NVehicleCheckpoint(player.netId, destinationCheck, async (c, a) =>
+            // The drop-off checkpoint sits at destinationCheck and pays the fare. It is only
+            // registered from inside the pickup checkpoint's callback, so the fare cannot be
+            // collected before the pickup.
+            var destinationCheckpoint = new NVehicleCheckpoint(player.netId, destinationCheck, async (c, a) =>
             {
                 player.setup.NetworkisFreezed = true;
                 player.setup.TargetShowCenterText("", $"Bienvenue, vous avez pris le client. Veuillez rester immobile le temps du chargement.\n Dirigez vous vers la destination finale.", 5);
@@ -293,9 +293,9 @@ namespace App.Hashing
                 player.SendText("Votre collègue de l'auto-école des Selrevio vous souhaite une bonne journée.");
             });
 
-            // The checkpoint stored in destinationCheckpoint sits at customerCheck and is the
-            // pickup point. It is the one registered first, in the lines below.
-            var destinationCheckpoint = new NVehicleCheckpoint(player.netId, customerCheck, async (c, a) =>
+            // The pickup checkpoint sits at customerCheck. It is the one registered first, in the
+            // lines below.
+            var customerCheckpoint = new NVehicleCheckpoint(player.netId, customerCheck, async (c, a) =>
             {
                 player.setup.NetworkisFreezed = true;
                 player.setup.TargetShowCenterText("", "Vous êtes le bienvenue. Veuillez rester immobile le temps du chargement.", 5);
@@ -306,14 +306,14 @@ namespace App.Hashing
                 await Task.Delay(5000);
                 player.setup.NetworkisFreezed = false;
                 player.setup.TargetDisableNavigation();
-                player.CreateVehicleCheckpoint(customerCheckpoint);
+                player.CreateVehicleCheckpoint(destinationCheckpoint);
                 player.setup.TargetSetGPSTarget(destinationCheck);
                 player.SendText("Direction la destination finale.");
             });
 
             player.ClosePanel(ui);
             player.SendText("Direction le point de départ du client.");
-            player.CreateVehicleCheckpoint(destinationCheckpoint);
+            player.CreateVehicleCheckpoint(customerCheckpoint);
             player.setup.TargetSetGPSTarget(customerCheck);
             // The state is set after the checkpoint and GPS are created. From here on, the taxi
             // point panel offers to abandon the ride instead of offering a new customer.
@@ -347,7 +347,7 @@ namespace App.Hashing
             // whose keys are SaveClass.lic1M to lic20M.
             Vector3 customerCheck = GetPossibleCheckpointsLICMainland(String.Format(SaveClass.locationclient, aleaCustomer));
             Vector3 destinationCheck = GetPossibleCheckpointsLICMainland(String.Format(SaveClass.locationtravel, aleaCustomer));
-            var customerCheckpoint = new NVehicleCheckpoint(player.netId, destinationCheck, async (c, a) =>
+            var destinationCheckpoint = new NVehicleCheckpoint(player.netId, destinationCheck, async (c, a) =>
             {
                 player.setup.NetworkisFreezed = true;
                 player.setup.TargetShowCenterText("", $"Bienvenue, vous avez pris le client. Veuillez rester immobile le temps du chargement.\n Dirigez vous vers la destination finale.", 5);
@@ -361,7 +361,7 @@ namespace App.Hashing
                 player.SendText("Votre collègue de l'auto-école des Selrevio vous souhaite une bonne journée.");
             });
 
-            var destinationCheckpoint = new NVehicleCheckpoint(player.netId, customerCheck, async (c, a) =>
+            var customerCheckpoint = new NVehicleCheckpoint(player.netId, customerCheck, async (c, a) =>
             {
                 player.setup.NetworkisFreezed = true;
                 player.setup.TargetShowCenterText("", "Vous êtes le bienvenue. Veuillez rester immobile le temps du chargement.", 5);
@@ -369,14 +369,14 @@ namespace App.Hashing
                 await Task.Delay(5000);
                 player.setup.NetworkisFreezed = false;
                 player.setup.TargetDisableNavigation();
-                player.CreateVehicleCheckpoint(customerCheckpoint);
+                player.CreateVehicleCheckpoint(destinationCheckpoint);
                 player.setup.TargetSetGPSTarget(destinationCheck);
                 player.SendText("Direction la destination finale.");
             });
 
             player.ClosePanel(ui);
             player.SendText("Direction le point de départ du client.");
-            player.CreateVehicleCheckpoint(destinationCheckpoint);
+            player.CreateVehicleCheckpoint(customerCheckpoint);
             player.setup.TargetSetGPSTarget(customerCheck);
             JobState[player.netId] = "CustomerInTaxi";
             player.ClosePanel(ui);
