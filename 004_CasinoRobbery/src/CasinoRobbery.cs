@@ -53,7 +53,7 @@ namespace CasinoRobbery
                         if (lawEnforcementCount >= 2)
                         {
                             // Axis-aligned box around the vault, bounds inclusive; the same box is
-                            // rechecked at 65 and 69, so all three must change together.
+                            // rechecked after each delay, so all three must change together.
                             if (player.character.LastPosX <= 337.1279 && player.character.LastPosX >= 328.6164 && player.character.LastPosY <= 59.398339 && player.character.LastPosY >= 56.07001 && player.character.LastPosZ <= 1835.126 && player.character.LastPosZ >= 1828.099)
                             {
                                 // Alarm is sent once per service id 1, 11 and 14 at the robber's
