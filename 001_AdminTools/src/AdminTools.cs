@@ -178,7 +178,7 @@ namespace AdminTools
 
                 playerPanel.AddTabLine(StringTable.GetString25(), panel =>
                 {
-                    UIPanel panelCategorie = new UIPanel(StringTable.GetString69() + (nearPlayer == null ? player.GetFullName() : nearPlayer.GetFullName()), UIPanel.PanelType.Input)
+                    UIPanel panelBiz = new UIPanel(StringTable.GetString69() + (nearPlayer == null ? player.GetFullName() : nearPlayer.GetFullName()), UIPanel.PanelType.Input)
                         .SetInputPlaceholder(StringTable.GetString70())
                         .AddButton(StringTable.GetString47(), cancel => player.ClosePanel(cancel))
                         .AddButton(StringTable.GetString71(), input =>
@@ -277,7 +277,7 @@ namespace AdminTools
                             player.ClosePanel(input);
 
                         });
-                    player.ShowPanelUI(panelCategorie);
+                    player.ShowPanelUI(panelBiz);
                 });
 
                 playerPanel.AddTabLine(StringTable.GetString26(), panel =>
