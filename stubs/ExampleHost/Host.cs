@@ -76,7 +76,6 @@ namespace ExampleHost
         /// </summary>
         public void Load(string assemblyPath, string pluginsPath)
         {
-            Nova.server = Server;
             Assembly assembly = Assembly.LoadFrom(assemblyPath);
             foreach (Type type in assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Plugin)) && !t.IsAbstract).OrderBy(t => t.FullName))
             {
